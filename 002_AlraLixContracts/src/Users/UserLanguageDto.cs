@@ -1,0 +1,10 @@
+namespace AlraLix.Contracts.Users;
+
+/// <summary>
+/// Implicit values German 0 and English 1, so German is the default.
+/// </summary>
+public enum UserLanguageDto
+{
+    German,
+    English
+}

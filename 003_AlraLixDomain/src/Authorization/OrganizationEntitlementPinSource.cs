@@ -1,0 +1,12 @@
+namespace AlraLix.Domain.Authorization;
+
+/// <summary>
+/// Who set an organization's current entitlement pin.
+/// </summary>
+public enum OrganizationEntitlementPinSource
+{
+    OrganizationCreationDefault,
+    PlatformAdministrator,
+    ProductionMigration,
+    StripeSubscription,
+}

@@ -1,0 +1,11 @@
+namespace AlraLix.Domain.Authorization;
+
+/// <summary>
+/// How shared resource access was granted.
+/// </summary>
+public enum SharedResourceAccessSource
+{
+    Workflow,
+    LegacyContributor,
+    Migration,
+}

@@ -1,0 +1,13 @@
+namespace AlraLix.Domain.Authorization;
+
+/// <summary>
+/// Lifecycle of a Stripe checkout attempt.
+/// </summary>
+public enum StripeCheckoutAttemptStatus
+{
+    Pending,
+    SessionCreated,
+    Completed,
+    Expired,
+    Failed,
+}

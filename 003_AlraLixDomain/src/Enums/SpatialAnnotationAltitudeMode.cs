@@ -1,0 +1,10 @@
+namespace AlraLix.Domain.Enums;
+
+/// <summary>
+/// ClampToSurface is zero and therefore the default.
+/// </summary>
+public enum SpatialAnnotationAltitudeMode
+{
+    ClampToSurface = 0,
+    Absolute = 1,
+}
