@@ -91,7 +91,7 @@ public sealed class WorkerBootstrapLoginClient : IWorkerBootstrapLoginClient
         };
     }
 
-    private static string NormalizeBaseUrl(string value)
+    internal static string NormalizeBaseUrl(string value)
     {
         string trimmed = value.Trim();
         if (trimmed.TrimEnd('/').EndsWith("/api", StringComparison.OrdinalIgnoreCase))

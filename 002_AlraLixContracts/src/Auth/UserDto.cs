@@ -1,0 +1,5 @@
+namespace AlraLix.Contracts.Auth;
+
+public class UserDto
+{
+}

@@ -1,0 +1,5 @@
+namespace AlraLix.Contracts.Chat;
+
+public class ChatChannelDto
+{
+}

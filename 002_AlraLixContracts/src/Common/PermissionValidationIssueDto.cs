@@ -1,0 +1,5 @@
+namespace AlraLix.Contracts.Common;
+
+public class PermissionValidationIssueDto
+{
+}

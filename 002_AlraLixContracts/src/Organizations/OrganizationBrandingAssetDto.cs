@@ -1,0 +1,5 @@
+namespace AlraLix.Contracts.Organizations;
+
+public class OrganizationBrandingAssetDto
+{
+}

@@ -1,0 +1,5 @@
+namespace AlraLix.Contracts.Permissions;
+
+public class PermissionCutoverGateIssueDto
+{
+}

@@ -1,0 +1,5 @@
+namespace AlraLix.Contracts.Scripts;
+
+public class PipelineImageReferenceDto
+{
+}

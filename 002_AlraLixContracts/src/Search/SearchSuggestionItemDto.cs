@@ -1,0 +1,5 @@
+namespace AlraLix.Contracts.Search;
+
+public class SearchSuggestionItemDto
+{
+}

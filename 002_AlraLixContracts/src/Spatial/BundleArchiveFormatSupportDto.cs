@@ -1,0 +1,5 @@
+namespace AlraLix.Contracts.Spatial;
+
+public class BundleArchiveFormatSupportDto
+{
+}

@@ -1,0 +1,5 @@
+namespace AlraLix.Contracts.Workers;
+
+public class JobInputArtifactDto
+{
+}
