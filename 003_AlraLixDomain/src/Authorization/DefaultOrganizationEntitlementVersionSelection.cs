@@ -1,4 +1,5 @@
 using AlraLix.Domain;
+using AlraLix.Domain.Entitlements;
 
 namespace AlraLix.Domain.Authorization;
 

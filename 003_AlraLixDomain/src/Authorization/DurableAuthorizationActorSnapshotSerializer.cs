@@ -154,4 +154,14 @@ public static partial class DurableAuthorizationActorSnapshotSerializer
         && !string.IsNullOrWhiteSpace(snapshot.BoundedPolicyKey)
         && snapshot.CapabilityMaximums.Count == 0
         && snapshot.ExternalLinkAuthorizationSnapshotId is null;
+
+    /// <summary>
+    /// An external share link acts without a user: its link credential and its authorization
+    /// snapshot are recorded, and it is bounded by the external-link policy.
+    /// </summary>
+    private static bool HasExternalLinkIdentity(DurableAuthorizationActorSnapshot snapshot) =>
+        snapshot.UserId is null
+        && snapshot.CredentialId is not null
+        && string.Equals(snapshot.BoundedPolicyKey, ExternalLinkBoundedPolicyKey, StringComparison.Ordinal)
+        && snapshot.ExternalLinkAuthorizationSnapshotId is not null;
 }

@@ -145,7 +145,7 @@ public sealed class EntitlementPolicyMatrixValidator
         foreach (var descriptor in _catalog.PermissionCapabilities.Capabilities
             .Where(item => item.EntitlementControllable &&
                 supplied.TryGetValue(item.Key, out var value) &&
-                value != PermissionCeilingValue.None))
+                value != PermissionCeilingValue.Unavailable))
         {
             foreach (var rule in descriptor.GateRules)
             {

@@ -1,7 +1,5 @@
 namespace AlraLix.Domain.Authorization;
 
-public enum OrganizationStorageClassificationTarget { Document, Bundle, NonDocumentNonBundle }
-
 /// <summary>Immutable organization-owned blob category.</summary>
 public sealed record OrganizationStorageObjectClassification(
     string Key,

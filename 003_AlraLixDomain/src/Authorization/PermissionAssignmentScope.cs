@@ -13,5 +13,5 @@ public sealed record PermissionAssignmentScope(
 public sealed record PermissionGateRule(
     PermissionGateRequirement Requirement,
     PermissionGateApplicability Applicability,
-    PermissionAssignmentValue? MinimumValue,
+    PermissionAssignmentValue? MinimumValue = null,
     bool SamePrincipal = true);

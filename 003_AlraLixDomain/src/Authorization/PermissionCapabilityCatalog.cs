@@ -207,18 +207,18 @@ internal static class PermissionCapabilityDefinitions
                 ExactTargetOnly: true,
                 EntitlementControllable: false,
                 GrantsDiscovery: false,
-                PreservesResourceAvailability: true,
-                PreservesBucketCapacity: true,
-                AllowsRecordedContextFallback: true),
+                AllowsRequesterAuthority: true,
+                AllowsProtectedOwnerAuthority: true,
+                AllowsPlatformAuthority: true),
             new(
                 Key: "ExternalShareLinkRevoke",
                 RequiredUnderlyingCapabilityKey: "ExternalShareLinksManage",
                 ExactTargetOnly: true,
                 EntitlementControllable: false,
                 GrantsDiscovery: false,
-                PreservesResourceAvailability: false,
-                PreservesBucketCapacity: true,
-                AllowsRecordedContextFallback: true),
+                AllowsRequesterAuthority: true,
+                AllowsProtectedOwnerAuthority: true,
+                AllowsPlatformAuthority: true),
         ];
 
     private static void AddOrganizationCapabilities(ICollection<PermissionCapabilityDescriptor> items)
@@ -385,10 +385,10 @@ internal static class PermissionCapabilityDefinitions
     private static void AddDocumentAndBundleCapabilities(ICollection<PermissionCapabilityDescriptor> items)
     {
         // Unlike the shared scope arrays, which use false, these document scopes set
-        // IncludesDescendants to true.
+        // AllowsDocumentPath to true.
         items.Add(ReadWrite(
             "OrganizationDocuments",
-            [new(PermissionAssignmentScopeType.Organization, IncludesDescendants: true)],
+            [new(PermissionAssignmentScopeType.Organization, AllowsDocumentPath: true)],
             [PermissionEvaluationContextType.Organization, PermissionEvaluationContextType.Document],
             MembershipGate));
         items.Add(ReadWrite(
@@ -606,7 +606,7 @@ internal static class PermissionCapabilityDefinitions
 
     /// <summary>
     /// Binary capabilities accept only None or Allow. The ceiling follows entitlementControllable:
-    /// BinaryPresenceAllow when it is true, None otherwise.
+    /// Binary when it is true, None otherwise.
     /// </summary>
     private static PermissionCapabilityDescriptor Binary(
         string key,
@@ -637,7 +637,7 @@ internal static class PermissionCapabilityDefinitions
             IsAdministrative: isAdministrative,
             EntitlementControllable: entitlementControllable,
             CeilingType: entitlementControllable
-                ? PermissionCeilingType.BinaryPresenceAllow
+                ? PermissionCeilingType.Binary
                 : PermissionCeilingType.None,
             IsExactTargetCleanup: isExactTargetCleanup,
             GrantsDiscovery: grantsDiscovery,

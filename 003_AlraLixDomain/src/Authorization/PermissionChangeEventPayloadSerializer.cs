@@ -40,11 +40,11 @@ public static class PermissionChangeEventPayloadSerializer
             NormalizeResources(affectedResources),
             NormalizeScopes(affectedScopes),
             invalidationHints ?? new PermissionChangeSafeInvalidationHints(
-                RefreshOwnGrants: true,
-                RefreshPermissionVersion: true,
-                RefreshPolicyVersion: true,
-                RefreshShellProjection: true,
-                RefreshClientProjection: true),
+                AllPrincipals: true,
+                AllResources: true,
+                PermissionDecisions: true,
+                AuthorizedQueries: true,
+                DerivedSurfaces: true),
             JsonSerializer.SerializeToElement(details ?? new { }, JsonOptions));
 
         Validate(payload);

@@ -25,9 +25,9 @@ public sealed class ArtifactMetadataIndexRun
     [System.Text.Json.Serialization.JsonIgnore]
     public ArtifactBundle? Bundle { get; set; }
     /// <summary>
-    /// A new run starts as Pending until a status is set explicitly.
+    /// A new run starts as Queued until a status is set explicitly.
     /// </summary>
-    public SpatialIndexRunStatus Status { get; set; } = SpatialIndexRunStatus.Pending;
+    public SpatialIndexRunStatus Status { get; set; } = SpatialIndexRunStatus.Queued;
     /// <summary>
     /// Null means no disposition has been recorded yet.
     /// </summary>
@@ -67,13 +67,13 @@ public class BackgroundTask
     public Guid Id { get; set; }
     public BackgroundTaskType Type { get; set; }
     /// <summary>
-    /// Tasks created without an explicit lane land in the Export lane.
+    /// Tasks created without an explicit lane land in the General lane.
     /// </summary>
-    public BackgroundTaskLane Lane { get; set; } = BackgroundTaskLane.Export;
+    public BackgroundTaskLane Lane { get; set; } = BackgroundTaskLane.General;
     /// <summary>
-    /// A new task starts as Pending.
+    /// A new task starts as Queued.
     /// </summary>
-    public BackgroundTaskStatus Status { get; set; } = BackgroundTaskStatus.Pending;
+    public BackgroundTaskStatus Status { get; set; } = BackgroundTaskStatus.Queued;
     public string? CorrelationKey { get; set; }
     public string? PayloadJson { get; set; }
     /// <summary>
@@ -362,9 +362,9 @@ public class ComputeProvisioningRequest
     public Guid JobId { get; set; }
     public Job? Job { get; set; }
     /// <summary>
-    /// New requests default to the Local provider and the Pending status.
+    /// New requests default to the OnPrem provider and the Pending status.
     /// </summary>
-    public WorkerProvider Provider { get; set; } = WorkerProvider.Local;
+    public WorkerProvider Provider { get; set; } = WorkerProvider.OnPrem;
     public string Pipeline { get; set; } = string.Empty;
     /// <summary>
     /// Requests that do not name a capability class use "default".

@@ -9,7 +9,7 @@ public class EntitlementDefinition
     public string Key { get; set; } = string.Empty;
     public string DisplayName { get; set; } = string.Empty;
     public string? Description { get; set; }
-    public EntitlementDefinitionProvenance Provenance { get; set; } = null!;
+    public EntitlementDefinitionProvenance Provenance { get; set; } = EntitlementDefinitionProvenance.Custom;
     public bool IsRetired { get; set; }
     public DateTime CreatedAtUtc { get; set; }
     public DateTime UpdatedAtUtc { get; set; }

@@ -33,12 +33,12 @@ public class PipelineCheckpoint
 
     public double? DisplayStageProgress { get; set; }
     /// <summary>
-    /// A new row starts in Creating, with its payload Pending, until later code moves it on.
+    /// A new row starts in Creating, with its payload Staging, until later code moves it on.
     /// </summary>
     public PipelineCheckpointStatus Status { get; set; } = PipelineCheckpointStatus.Creating;
 
     public PipelineCheckpointPayloadDisposition PayloadDisposition { get; set; } =
-        PipelineCheckpointPayloadDisposition.Pending;
+        PipelineCheckpointPayloadDisposition.Staging;
 
     public string? FailureCode { get; set; }
     public string? FailureReason { get; set; }
@@ -58,7 +58,7 @@ public class PipelineCheckpoint
     public long? CompressedSizeBytes { get; set; }
     public string? ChecksumSha256 { get; set; }
     public PipelineCheckpointArchiveFormat ArchiveFormat { get; set; } =
-        PipelineCheckpointArchiveFormat.TarZstd;
+        PipelineCheckpointArchiveFormat.TarGzipV1;
     public string Pipeline { get; set; } = string.Empty;
     public Guid? PipelineScriptId { get; set; }
     public string PipelineVersion { get; set; } = null!;

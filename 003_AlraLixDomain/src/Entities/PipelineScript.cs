@@ -23,9 +23,9 @@ public class PipelineScript
     public string EntryPoint { get; set; } = string.Empty;
 
     /// <summary>
-    /// Defaults to a shell script unless another kind is set.
+    /// Defaults to a legacy script unless another kind is set.
     /// </summary>
-    public PipelineArtifactKind ArtifactKind { get; set; } = PipelineArtifactKind.ShellScript;
+    public PipelineArtifactKind ArtifactKind { get; set; } = PipelineArtifactKind.LegacyScript;
 
     public string ContentType { get; set; } = string.Empty;
 

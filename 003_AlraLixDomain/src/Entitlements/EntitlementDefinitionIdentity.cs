@@ -1,4 +1,5 @@
 using System.Text.RegularExpressions;
+using AlraLix.Domain.Authorization;
 
 namespace AlraLix.Domain.Entitlements;
 

@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using AlraLix.Domain.Authorization;
 
 namespace AlraLix.Domain.Entitlements;
 

@@ -1,6 +1,4 @@
 using AlraLix.Domain.Authorization;
-using AlraLix.Domain.Identity;
-using AlraLix.Domain.Instances;
 
 namespace AlraLix.Domain.Repositories;
 

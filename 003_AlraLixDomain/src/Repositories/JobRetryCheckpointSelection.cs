@@ -1,6 +1,5 @@
 using AlraLix.Domain.Entities;
 using AlraLix.Domain.Enums;
-using AlraLix.Domain.ValueObjects;
 
 namespace AlraLix.Domain.Repositories;
 

@@ -1,0 +1,5 @@
+namespace AlraLix.Domain.Entities;
+
+public class JobPipelineLogFile
+{
+}

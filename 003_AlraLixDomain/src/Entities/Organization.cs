@@ -1,0 +1,6 @@
+namespace AlraLix.Domain.Entities;
+
+public class Organization
+{
+    public Guid Id { get; set; }
+}

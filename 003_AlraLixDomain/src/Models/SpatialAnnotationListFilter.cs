@@ -1,0 +1,5 @@
+namespace AlraLix.Domain.Models;
+
+public sealed class SpatialAnnotationListFilter
+{
+}

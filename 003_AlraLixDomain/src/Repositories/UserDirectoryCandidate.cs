@@ -1,0 +1,5 @@
+namespace AlraLix.Domain.Repositories;
+
+public sealed class UserDirectoryCandidate
+{
+}

@@ -1,0 +1,5 @@
+namespace AlraLix.Domain.Services;
+
+public sealed class SanitizedProfilePicture
+{
+}
