@@ -219,13 +219,13 @@ public sealed class EntitlementPolicyMatrixValidator
 
     /// <summary>
     /// Write is satisfied only by Write and Allow only by Allow; only Read accepts a higher ceiling
-    /// (Allow). Any other required value is never satisfied.
+    /// (Write or Allow). Any other required value is never satisfied.
     /// </summary>
     private static bool CeilingSatisfies(PermissionCeilingValue ceiling, PermissionAssignmentValue required) =>
         required switch
         {
             PermissionAssignmentValue.Allow => ceiling == PermissionCeilingValue.Allow,
-            PermissionAssignmentValue.Read => ceiling is PermissionCeilingValue.Read or PermissionCeilingValue.Allow,
+            PermissionAssignmentValue.Read => ceiling is PermissionCeilingValue.Read or PermissionCeilingValue.Write or PermissionCeilingValue.Allow,
             PermissionAssignmentValue.Write => ceiling == PermissionCeilingValue.Write,
             _ => false
         };

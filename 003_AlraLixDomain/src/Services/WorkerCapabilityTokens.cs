@@ -85,7 +85,7 @@ public static class WorkerCapabilityTokens
     {
         WorkerCapabilitySet capabilities = Parse(workerCapabilities);
         return capabilities.AllowsAll
-            || capabilities.Pipelines.Contains(pipeline)
+            || capabilities.Pipelines.Contains(pipeline, StringComparer.OrdinalIgnoreCase)
             || (pipelineScriptId is { } id && capabilities.ScriptIds.Contains(id));
     }
 
