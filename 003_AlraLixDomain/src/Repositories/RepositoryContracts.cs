@@ -120,52 +120,6 @@ public interface IPermissionAssignmentRepository
         CancellationToken cancellationToken = default);
 }
 
-public sealed record PermissionManagedPathRenameExecution(
-    Guid OrganizationId,
-    Guid PermissionAssignmentId,
-    string TargetPath,
-    Guid ActorUserId,
-    DateTime OccurredAtUtc,
-    Guid CorrelationId,
-    IReadOnlyList<PermissionManagedPathRenameRule> ExpectedRules);
-
-public sealed record PermissionManagedPathRenameExecutionResult(
-    Guid OrganizationId,
-    Guid PermissionAssignmentId,
-    string SourcePath,
-    string TargetPath,
-    int RewrittenAssignmentCount,
-    int RenamedFolderCount,
-    int RewrittenDocumentCount,
-    Guid CorrelationId);
-
-public sealed record PermissionAuditPageCursor
-{
-    /// <summary>
-    /// A cursor marks a position in the audit history as the pair (timestamp, event ID). Its
-    /// validity is enforced only at construction, so every instance that exists holds a UTC time
-    /// and a non-empty ID.
-    /// </summary>
-    public PermissionAuditPageCursor(DateTime occurredAtUtc, Guid eventId)
-    {
-        // Both checks matter: a Local or Unspecified timestamp would compare wrongly against
-        // stored UTC times, and an empty event ID cannot break ties between entries with the same
-        // timestamp. Either case throws ArgumentException.
-        if (occurredAtUtc.Kind != DateTimeKind.Utc || eventId == Guid.Empty)
-        {
-            throw new ArgumentException(
-                "Permission audit cursor requires a UTC timestamp and event ID.");
-        }
-
-        OccurredAtUtc = occurredAtUtc;
-        EventId = eventId;
-    }
-
-    public DateTime OccurredAtUtc { get; }
-
-    public Guid EventId { get; }
-}
-
 public readonly record struct PermissionAuditPage(
     ImmutableArray<PermissionAuditTrailEntry> Items,
     PermissionAuditPageCursor? PreviousCursor,
