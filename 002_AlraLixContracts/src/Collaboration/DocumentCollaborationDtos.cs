@@ -133,10 +133,9 @@ public class DocumentTextEditOperationDto
     public int DeleteCount { get; set; }
 
     /// <summary>
-    /// Required rejects null, and with default settings also an empty string, so a pure deletion
-    /// may need an explicit allowance from the caller.
+    /// Required rejects null but allows an empty string, so a pure deletion passes validation.
     /// </summary>
-    [Required]
+    [Required(AllowEmptyStrings = true)]
     public string InsertText { get; set; } = string.Empty;
 }
 
