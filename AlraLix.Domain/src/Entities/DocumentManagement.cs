@@ -587,7 +587,7 @@ public class DocumentComment
 }
 
 /// <summary>
-/// Achsenunabhängiges Anker-Value-Object einer Review-Notiz (issue #624). Koordinaten sind
+/// Achsenunabhängiges Anker-Value-Object einer Review-Notiz. Koordinaten sind
 /// ausschließlich unten-links-basiert (PDF-Userspace in Punkten) — die API-/UI-Achse für die
 /// einheitliche Weitergabe; keine weiteren Layer (Drehung/Zoom/Viewer-Scroll) fließen ein.
 /// </summary>

@@ -3,7 +3,7 @@ using AlraLix.Domain.Enums;
 namespace AlraLix.Domain.Entities;
 
 /// <summary>
-/// Human subject grant on a <see cref="SpatialCluster"/> (#2243). Subject is intentionally
+/// Human subject grant on a <see cref="SpatialCluster"/>. Subject is intentionally
 /// polymorphic in the domain layer; service-layer creation and scope queries resolve it to a
 /// person with an active membership in a participating organization.
 /// </summary>

@@ -49,6 +49,6 @@ public class SpatialLocation
     public ICollection<LocationReport> Reports { get; set; } = new List<LocationReport>();
     public ICollection<SpatialAnnotation> Annotations { get; set; } = new List<SpatialAnnotation>();
 
-    /// <summary>Human contacts that can work at this location (SHARED catalog model; see #2246).</summary>
+    /// <summary>Human contacts that can work at this location (SHARED catalog model).</summary>
     public ICollection<Contact> Contacts { get; set; } = new List<Contact>();
 }

@@ -10,14 +10,14 @@ public class TrustedDeviceToken
     public Guid UserId { get; set; }
     public string TokenHash { get; set; } = string.Empty;
 
-    // Derived from the User-Agent (ua-parser) at trust time; admin-viewable/revocable (#2111).
+    // Derived from the User-Agent (ua-parser) at trust time; admin-viewable/revocable.
     public string? DeviceName { get; set; }
     public string? OsName { get; set; }
     public string? BrowserName { get; set; }
     public string? UserAgent { get; set; }
 
-    // Context snapshot at trust time (IP geo-denormalized; ISP ASN — #2103). Mutable by an
-    // admin for a device they know belongs to the add-on's user (#2579).
+    // Context snapshot at trust time (IP geo-denormalized; ISP ASN). Mutable by an
+    // admin for a device they know belongs to the add-on's user.
     public string? IpAddress { get; set; }
     public string? Location { get; set; }
     public string? Asn { get; set; }

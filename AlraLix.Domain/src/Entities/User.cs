@@ -45,7 +45,7 @@ public class User
     /// <summary>
     /// Set by an Internal Org Admin via Reject, rather than hard-deleting the row. Kept distinct from
     /// <see cref="IsActive"/> (admin-disable) so a rejected registration can still log in and see its
-    /// own accounting. Cleared if the user is later (re-)added to an org — #2071.
+    /// own accounting. Cleared if the user is later (re-)added to an org.
     /// </summary>
     public bool RegistrationRejected { get; set; }
     public DateTime CreatedAt { get; set; }
@@ -55,11 +55,11 @@ public class User
     /// </summary>
     public AdminRole AdminRole { get; set; }
 
-    /// <summary>The UI language the user picked in their profile (#2122). English by default.</summary>
+    /// <summary>The UI language the user picked in their profile. English by default.</summary>
     public UserLanguage Language { get; set; }
 
     /// <summary>The IANA time zone (tz database) the user picked in their profile, used to render
-    /// dates/times in the UI. Null (unset) falls back to UTC. #2122.</summary>
+    /// dates/times in the UI. Null (unset) falls back to UTC.</summary>
     public string? TimeZoneId { get; set; }
 
     /// <summary>

@@ -3,7 +3,7 @@ using AlraLix.Domain.Enums;
 namespace AlraLix.Domain.Entities;
 
 /// <summary>
-/// One MFA factor enrolled for a user (issue #2011). A user may enroll many
+/// One MFA factor enrolled for a user. A user may enroll many
 /// factors of many types; login succeeds if any enabled factor verifies. Sensitive
 /// material (the shared TOTP secret) is encrypted at rest by the Infrastructure
 /// layer; this entity only holds ciphertext.

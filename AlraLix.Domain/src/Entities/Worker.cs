@@ -23,9 +23,9 @@ public class Worker
     /// <summary>Comma-separated list of pipeline capabilities (e.g. "frames,lod").</summary>
     public string Capabilities { get; set; } = string.Empty;
 
-    /// <summary>Admin-assigned placement role (#2794). "default" means not explicitly assigned.</summary>
+    /// <summary>Admin-assigned placement role. "default" means not explicitly assigned.</summary>
     public string CapabilityClass { get; set; } = "default";
-    /// <summary>Operator-controlled opt-in for the opportunistic worker_jobs fallback (#2794).</summary>
+    /// <summary>Operator-controlled opt-in for the opportunistic worker_jobs fallback.</summary>
     public bool CanAcceptJobs { get; set; } = true;
     public WorkerKind Kind { get; set; }
     public WorkerStatus Status { get; set; }
@@ -110,7 +110,7 @@ public class Worker
     public string? RegistryStatus { get; set; }
     public string? ResourceMetadataJson { get; set; }
 
-    /// <summary>Server-authoritative operator notes (Markdown) about this worker (#2787 settings cards).</summary>
+    /// <summary>Server-authoritative operator notes (Markdown) about this worker.</summary>
     public string? OperatorNotesMarkdown { get; set; }
 
     public ICollection<Job> Jobs { get; set; } = new List<Job>();

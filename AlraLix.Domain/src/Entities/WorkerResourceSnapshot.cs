@@ -37,7 +37,7 @@ public class WorkerResourceSnapshot
     public string? RegistryStatus { get; set; }
     public string? ProviderMetadataJson { get; set; }
 
-    /// <summary>Mount reservation/usage snapshot fields (#2826/#2832). Defaults preserve old-row behavior.</summary>
+    /// <summary>Mount reservation/usage snapshot fields. Defaults preserve old-row behavior.</summary>
     public long ReservedSnapshotBytes { get; set; }
     public long UsedSnapshotBytes { get; set; }
     public long SnapshotStagingBytes { get; set; }

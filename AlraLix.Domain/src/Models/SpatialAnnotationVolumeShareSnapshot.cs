@@ -4,10 +4,10 @@ namespace AlraLix.Domain.Models;
 
 /// <summary>
 /// Read-only projection of one measured-volume calculation's honest share inputs (footprint +
-/// summary) for a SpatialLocation (M005 slice 8, §Spatial-Annotation Query Boundary — the
+/// summary) for a SpatialLocation (§Spatial-Annotation Query Boundary — the
 /// "derived-only" posture Spec §Core Storage Model explicitly allows): the dashboard/portal
 /// share path's map footprint/summary source, sourced from the durable GeometryMeasurement
-/// persisted by the measurement-persistence seam (M005 slice S03). The footprint is the
+/// persisted by the measurement-persistence seam. The footprint is the
 /// measured bind boundary in SOURCE coordinates — the same decomposition
 /// ImageVolumeComputeService.LoadProductFootprintAsync snaps onto the displayed layer, but
 /// source coordinates here, since this aggregation does not know which layer (original/color/

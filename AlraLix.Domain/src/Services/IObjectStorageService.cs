@@ -8,7 +8,7 @@ namespace AlraLix.Domain.Services;
 /// Provider-neutral object-storage abstraction (S3-compatible: Ceph/RGW, AWS, MinIO).
 /// Bucket layout is environment-driven (see docs/S3-BUCKET-LAYOUT.md) and never hardcoded:
 /// upload-staged objects may be flat under one bucket; final app objects are grouped by the
-/// caller-supplied <c>org/cluster/location</c> key prefix. See CEPH-MIGRATION-PLAN §10.
+/// caller-supplied <c>org/cluster/location</c> key prefix.
 /// </summary>
 public interface IObjectStorageService
 {
@@ -36,7 +36,7 @@ public interface IObjectStorageService
     /// </summary>
     Task DeleteByPrefixAsync(string bucket, string keyPrefix, CancellationToken cancellationToken = default);
     /// <summary>Server-side copy of one object under raw provider keys (source/destination bytes
-    /// never transit the app). Used by the additive Gold-on-move-out path (plan §9 S4); no
+    /// never transit the app). Used by the additive Gold-on-move-out path; no
     /// existing move path calls it. Both keys must be volume-scoped final keys.</summary>
     Task CopyObjectAsync(string sourceBucket, string sourceKey, string destinationBucket, string destinationKey,
         CancellationToken cancellationToken = default);
@@ -74,7 +74,7 @@ public interface IObjectStorageService
     /// parts directly (presigned or direct PUT — see <see cref="MultipartUploadInit"/>), then calls
     /// <see cref="CompleteMultipartUploadAsync"/>; an abandoned upload must be aborted via
     /// <see cref="AbortMultipartUploadAsync"/> (or its open entry expired through the retention
-    /// window — see CEPH-MIGRATION-PLAN §10 and OPERATIONS.md → Object storage). Local development stays on direct I/O.
+    /// window — see OPERATIONS.md → Object storage). Local development stays on direct I/O.
     /// </summary>
     Task<MultipartUploadInit> CreateMultipartUploadAsync(string bucket, string key, string contentType, long sizeBytes, CancellationToken cancellationToken = default);
 
@@ -86,7 +86,7 @@ public interface IObjectStorageService
     Task<PresignedUploadInit> CreatePresignedObjectUploadAsync(string bucket, string key, string contentType, long sizeBytes, CancellationToken cancellationToken = default);
 
     /// <summary>
-    /// Upload-intent entry (plan §9 S2): builds the final key from a raw storage key prefix,
+    /// Upload-intent entry: builds the final key from a raw storage key prefix,
     /// the owner and the sanitized file name, then delegates to
     /// <see cref="CreatePresignedObjectUploadAsync"/>. No existing upload call site uses this.
     /// </summary>
@@ -116,7 +116,7 @@ public interface IObjectStorageService
     /// earlier Ceph SigV4/region failures were a wrong credential region and signing the bucket host
     /// in the URL (signing now uses the path-style URL). Local dev uses the inline media route;
     /// production final assets should also use that same governed /media route instead of presigned
-    /// raw S3/RGW download URLs. Contract (CEPH-MIGRATION-PLAN §10): returned URLs are NEVER stored or
+    /// raw S3/RGW download URLs. Contract: returned URLs are NEVER stored or
     /// logged, expire within a short policy-defined window, and only the object's identity is
     /// surfaced in logs. The app always returns 404 when MEDIA is disabled; this method is a
     /// provider primitive used by authorized media handlers.
@@ -130,7 +130,7 @@ public interface IObjectStorageService
     /// server-side work — page rendering and preview-derivative generation — not by
     /// download/inline serving.
     /// <para>
-    /// <paramref name="range"/> (cancer-hunt P1-8) requests an exact byte window via HTTP
+    /// <paramref name="range"/> requests an exact byte window via HTTP
     /// <c>Range</c>, so OOXML/PDF preview thumbnailing reads its bounded header/metadata window
     /// from the PROVIDER rather than streaming and discarding the whole object.
     /// The returned <see cref="ObjectReadResult.IsPartial"/> says whether the window was honored
@@ -147,7 +147,7 @@ public interface IObjectStorageService
     Task<byte[]> GetObjectBytesAsync(string bucket, string key, CancellationToken cancellationToken = default);
 
     /// <summary>Provider metadata for an object (content length and MIME type) as the APP identity —
-    /// a metadata-only probe used by post-move asset re-registration (plan §9 S7) to detect
+    /// a metadata-only probe used by post-move asset re-registration to detect
     /// provider keys that physically exist. Returns (-1, string.Empty) when the object does not exist.</summary>
     Task<(long Length, string MimeType)> GetObjectInfoAsync(string bucket, string key, CancellationToken cancellationToken = default);
 }
